@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Start and Update are empty, so attaching this component adds no behaviour.
+/// </summary>
+public class AdsControll : MonoBehaviour {
+
+// Use this for initialization
+void Start () {
+    }
+	
+	// Update is called once per frame
+	void Update () {
+    }
+}

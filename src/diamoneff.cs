@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class diamoneff : MonoBehaviour
+{
+	
+		// Use this for initialization
+		public GameObject eff;
+		void Start ()
+		{
+	
+		}
+		/// <summary>
+		/// Spawns the effect wherever this object is destroyed and removes it after one second.
+		/// </summary>
+		void OnDestroy(){
+				
+				GameObject dig= Instantiate (eff, this.transform.position, Quaternion.identity)as GameObject;
+				Destroy (dig, 1f);
+		}
+	
+		// Update is called once per frame
+		void Update ()
+		{
+	
+		}
+}

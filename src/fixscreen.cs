@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class fixscreen : MonoBehaviour
+{
+	
+		// Use this for initialization
+		void Start ()
+		{
+	
+		}
+	
+		// Update is called once per frame
+		void Update ()
+		{
+				transform.position = new Vector3 (transform.position.x, transform.position.y * (Screen.height / Screen.width) * 1, transform.position.z);
+		}
+}

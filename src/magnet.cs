@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behavior; attaching it only marks an object.
+/// </summary>
+public class magnet : MonoBehaviour {
+}
