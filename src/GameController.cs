@@ -278,7 +278,7 @@ public class GameController : MonoBehaviour
         else if (a < 40f && coolDown_power <= 0)
         {
             // Power-ups drop only while the hero is in its normal state.
-            if (player.stateHero == player.StateHero.normalHero)
+            if (player.stateHero == player.StateHero.normal)
             {
                 if (Random.Range(0, 100) < 15)
                 {

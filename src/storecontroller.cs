@@ -7,7 +7,7 @@ using OnePF;
 /// Store purchases through OpenIAB, plus a free-gem button that becomes available again 6 minutes
 /// after the saved timestamp.
 /// </summary>
-public class Store : MonoBehaviour
+public class storecontroller : MonoBehaviour
 {
     private const string noads_item = "noads_item";
     private const string coin_item_5000_stt1 = "coin_item_5000_stt1";
@@ -28,6 +28,8 @@ public class Store : MonoBehaviour
     public static bool cangetfreegem = false;
     public static bool pressedfreegem = false , turnofffreegem = false;
     bool firsttime = false;
+    // Raised after a paid purchase; player then opens the shop again.
+    public static bool callbackshop = false;
 
     void Start()
     {
@@ -47,9 +49,7 @@ public class Store : MonoBehaviour
         {
             cangetfreegem = true;
         }
-        // TimeSpan.Minutes is only the minutes part, not the total. At 1 h 2 min it is 2, so the
-        // button stays locked.
-        if(countdowntime.Minutes >= 6)
+        if(countdowntime.TotalMinutes >= 6)
         {
             freegem_obj.GetComponent<Button>().interactable = true;
             cangetfreegem = true;
@@ -84,7 +84,7 @@ public class Store : MonoBehaviour
         {
             firsttime = true;
         }
-        if (countdowntime.Minutes >= 6 && !cangetfreegem)
+        if (countdowntime.TotalMinutes >= 6 && !cangetfreegem)
         {
             cangetfreegem = true;
             freegem_obj.GetComponent<Button>().interactable = true;
@@ -92,7 +92,7 @@ public class Store : MonoBehaviour
 
         // Stays off until 6 minutes have passed. Before any timestamp is saved, firsttime keeps it
         // on.
-        if (countdowntime.Minutes<6 && countdowntime.Minutes != -1 && !firsttime && freegem_obj.GetComponent<Button>().interactable)
+        if (countdowntime.TotalMinutes<6 && countdowntime.Minutes != -1 && !firsttime && freegem_obj.GetComponent<Button>().interactable)
         {
             freegem_obj.GetComponent<Button>().interactable = false;            
         }                
@@ -165,6 +165,65 @@ public class Store : MonoBehaviour
         else
         {
             netmessage_obj.SetActive(true);
+        }
+    }
+
+    void OnEnable()
+    {
+        OpenIABEventManager.purchaseSucceededEvent += purchaseSucceeded;
+        OpenIABEventManager.purchaseFailedEvent += purchaseFailed;
+    }
+
+    void OnDisable()
+    {
+        OpenIABEventManager.purchaseSucceededEvent -= purchaseSucceeded;
+        OpenIABEventManager.purchaseFailedEvent -= purchaseFailed;
+    }
+
+    // Credits by the item constant's name: gem_item_50_stt_7 gives 50 gems.
+    void purchaseSucceeded(Purchase purchase)
+    {
+        Debug.Log("purchase succeeded: " + purchase.Sku);
+        if (purchase.Sku == noads_item)
+        {
+            PlayerPrefs.SetInt("isnoadsdata", 1);
+        }
+        else if (purchase.Sku == coin_item_5000_stt1) addcoins(5000);
+        else if (purchase.Sku == coin_item_50000_stt2) addcoins(50000);
+        else if (purchase.Sku == coin_item_150000_stt_3) addcoins(150000);
+        else if (purchase.Sku == coin_item_400000_stt_4) addcoins(400000);
+        else if (purchase.Sku == gem_item_20_stt_6) addgems(20);
+        else if (purchase.Sku == gem_item_50_stt_7) addgems(50);
+        else if (purchase.Sku == gem_item_150_stt_8) addgems(150);
+        else if (purchase.Sku == gem_item_150_stt_9) addgems(150);
+        else return;
+        callbackshop = true;
+    }
+
+    void purchaseFailed(int code, string message)
+    {
+        Debug.Log("purchase failed: " + message);
+    }
+
+    void addcoins(int n)
+    {
+        PlayerPrefs.SetInt("keysu", PlayerPrefs.GetInt("keysu") + n);
+    }
+
+    void addgems(int n)
+    {
+        PlayerPrefs.SetInt("keydiamond", PlayerPrefs.GetInt("keydiamond") + n);
+    }
+
+    // The free gem: one gem, and the time that the 6-minute lock counts from.
+    void LateUpdate()
+    {
+        if (pressedfreegem)
+        {
+            pressedfreegem = false;
+            cangetfreegem = false;
+            addgems(1);
+            PlayerPrefs.SetString("cangetfreegemshop", DateTime.Now.ToBinary().ToString());
         }
     }
 }
