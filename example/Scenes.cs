@@ -209,14 +209,16 @@ public static class Scenes
 
 		// Pick-ups.
 		coins = new GameObject[] {
-			Prefab("coin", "coins", -16, 50, 2, typeof(treeTranslate), typeof(coinrotation)),
-			Prefab("coin", "coins", 16, 50, 2, typeof(treeTranslate), typeof(coinrotation)) };
+			Prefab("coin", "coins", -16, 50, 2, typeof(treeTranslate)),
+			Prefab("coin", "coins", 16, 50, 2, typeof(treeTranslate)) };
 		diamond = Prefab("diamond", "diamond", 0, 50, 2, typeof(treeTranslate), typeof(diamoneff));
 		C<diamoneff>(diamond).eff = Effect("diamondeffect");
 		pets = Many(5, i => Prefab("pet" + (i + 2), "pet", 0, 50, 2.5f, typeof(treeTranslate), typeof(SkeletonAnimation)));
 		powers = Array.ConvertAll(new[] { "power", "invisible", "bigmonster", "magiclight", "goldmonster" },
 			n => Prefab(n, "power", 0, 70, 2.5f, typeof(DestroyPower)));
-		coinEnemy = Prefab("coinEnemy", "coins", 0, 0, 2, typeof(Rigidbody), typeof(treeTranslate), typeof(coinenemy), typeof(coinrotation));
+		coinEnemy = Prefab("coinEnemy", "coins", 0, 0, 2, typeof(Rigidbody), typeof(treeTranslate), typeof(coinenemy));
+		// The coins' picture turns on a child: treeTranslate moves along the coin's own axes.
+		foreach (GameObject c in new[] { coins[0], coins[1], coinEnemy }) Obj("sprite", c, typeof(SpriteRenderer), typeof(coinrotation));
 		C<BoxCollider>(coinEnemy).enabled = false;   // coinenemy turns it on after 0.2 s
 		coinGold = Prefab("coinGold", "coins", 0, 0, 3, typeof(bonusfivesgold));
 

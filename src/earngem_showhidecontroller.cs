@@ -75,6 +75,7 @@ public class earngem_showhidecontroller : MonoBehaviour
 
 		void OnMouseUp ()
 		{
+				player.eargempressed = true;
 				refresh ();
 		}
 		

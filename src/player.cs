@@ -184,7 +184,7 @@ public class player : MonoBehaviour
 	void OnApplicationPause(bool pauseStatus)
 	{
 		
-		if (checkscore.activeSelf&&checkGameController!=null&&checkGameController.activeSelf&&!pause){
+		if (checkscore.activeSelf&&checkGameController!=null&&checkGameController.activeSelf&&(!pause||!pauseStatus&&!setting_form.activeSelf)){
 			
 			if (!start_obj.activeSelf || !iscloseshop) {
 				
@@ -934,6 +934,7 @@ public class player : MonoBehaviour
 		}
 		Time.timeScale=1;
 		health=1;
+		blocksaveme=false;
 		
 		myAnimation=gameObject.animation;
 		myAnimation[ "leftToRightJump"].speed =    animSpeed;
@@ -1025,7 +1026,7 @@ public class player : MonoBehaviour
 		if (stateHero == StateHero.power) {
 			enableeff ();	
 		}
-		sounds.createSoundPowerEnable (stateHero);
+		sounds.createSoundPowerEnable (StateHero.invisibleHero);
 		stateHero =StateHero.invisibleHero;
 		
 		timePower = 20;
@@ -1053,7 +1054,7 @@ public class player : MonoBehaviour
 			enableeff ();
 		}
 		
-		sounds.createSoundPowerEnable (stateHero);
+		sounds.createSoundPowerEnable (StateHero.magicLight);
 		stateHero =StateHero.magicLight;
 		
 		timePower = 45;
@@ -1077,7 +1078,7 @@ public class player : MonoBehaviour
 		if (stateHero == StateHero.power) {
 			enableeff ();
 		}
-		sounds.createSoundPowerEnable (stateHero);
+		sounds.createSoundPowerEnable (StateHero.bigMonster);
 		startPower[3].SetActive(true);
 		// The 1 s undie covers the 1 s wait before the big monster state begins.
 		undie = 1.0f;
@@ -1111,7 +1112,7 @@ public class player : MonoBehaviour
 		{
 			enableeff();
 		}
-		sounds.createSoundPowerEnable (stateHero);
+		sounds.createSoundPowerEnable (StateHero.goldMonster);
 		stateHero =StateHero.goldMonster;
 		timePower = 20;
 		sounds.createSoundPower (stateHero);
@@ -1787,7 +1788,7 @@ public class player : MonoBehaviour
 		if(stateHero == StateHero.goldMonster) return;
 		foreach(Suporter su in suporter){
 			if(su.name==5 && su.coolDown < 0){
-				StartCoroutine(AttackEnemy(su.sp , enemy.transform, projectileSp6));
+				StartCoroutine(AttackEnemy(su.sp , enemy.transform, projectileSp5));
 				su.coolDown = 2;
 				return;
 			}
@@ -1922,6 +1923,7 @@ public class player : MonoBehaviour
 				addcoin(c);
 			}
 			else if(nameTag.Contains("diamond")) {
+				diamonds=PlayerPrefs.GetInt ("keydiamond");
 				diamonds ++;
 				PlayerPrefs.SetInt("keydiamond",diamonds);
 				createEffectContact(5,c.transform.position);
