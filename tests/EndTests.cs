@@ -11,14 +11,11 @@ public class EndTests : GameTest
 {
 	player p;
 
-	// A returning player (the keys the tutorial saves) in gameplay, before the first tap.
+	// A returning player in gameplay, before the first tap.
 	void Open(int coins = 1000)
 	{
-		PlayerPrefs.SetInt("tutorial", 0);
-		PlayerPrefs.SetInt("pet4", 1);
 		PlayerPrefs.SetInt("keysu", coins);
-		Application.LoadLevel("gameplay");
-		Host.Run(1);
+		Gameplay();
 		Find();
 	}
 

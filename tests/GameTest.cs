@@ -30,6 +30,16 @@ public abstract class GameTest
 		Scenes.Register();
 	}
 
+	// A returning player (past the tutorial, which saves these two keys) on the gameplay level's
+	// start screen.
+	protected static void Gameplay()
+	{
+		PlayerPrefs.SetInt("tutorial", 0);
+		PlayerPrefs.SetInt("pet4", 1);
+		Application.LoadLevel("gameplay");
+		Host.Run(1);
+	}
+
 	static Dictionary<FieldInfo, object> SaveStatics()
 	{
 		var saved = new Dictionary<FieldInfo, object>();

@@ -9,15 +9,6 @@ using Xunit;
 // J17 daily gift, J18 earn gems, J19 achievements, J20 quit, J21 displays, J22 intro scene, J23 ads.
 public class RewardTests : GameTest
 {
-	// A player past the tutorial, which saves these two keys, opens gameplay.
-	static void Gameplay()
-	{
-		PlayerPrefs.SetInt("tutorial", 0);
-		PlayerPrefs.SetInt("pet4", 1);
-		Application.LoadLevel("gameplay");
-		Host.Run(1);
-	}
-
 	static bool Shown(string name) { return GameObject.Find(name); }
 	static bool Tappable(GameObject button) { return button.GetComponent<BoxCollider>().enabled; }
 	static string Countdown(GameObject button) { return button.transform.GetChild(0).GetComponent<TextMesh>().text; }

@@ -15,9 +15,12 @@ public class RunTests : GameTest
 	// The gameplay level and the first tap, for a returning player (tutorial done) or a new one.
 	void Begin(bool newPlayer = false)
 	{
-		if (!newPlayer) { PlayerPrefs.SetInt("tutorial", 0); PlayerPrefs.SetInt("pet4", 1); }
-		Application.LoadLevel("gameplay");
-		Host.Run(1);
+		if (!newPlayer) Gameplay();
+		else
+		{
+			Application.LoadLevel("gameplay");
+			Host.Run(1);
+		}
 		main = GameObject.Find("player").GetComponent<player>();
 		hero = main.transform;
 		game = main.checkGameController.GetComponent<GameController>();

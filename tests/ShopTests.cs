@@ -9,15 +9,6 @@ using Xunit;
 // screen or end menu, as a player reaches them.
 public class ShopTests : GameTest
 {
-	// A returning player (past the tutorial) on the start screen.
-	static void Play()
-	{
-		PlayerPrefs.SetInt("tutorial", 0);
-		PlayerPrefs.SetInt("pet4", 1);
-		Application.LoadLevel("gameplay");
-		Host.Run(1);
-	}
-
 	// The start screen's changhero button.
 	static void OpenShop()
 	{
@@ -54,7 +45,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void ShopOpensFromTheStartScreenSwitchesTabsAndBackCloses()
 	{
-		Play();
+		Gameplay();
 		OpenShop();
 		Assert.True(Scenes.shop.activeSelf);
 		Assert.False(On("Main Camera"));
@@ -88,7 +79,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void ShopOpensFromTheEndMenuAndTheAskToBuyGemPrompt()
 	{
-		Play();
+		Gameplay();
 		Die(50);
 		Assert.True(On("endmenu"));
 		Host.Tap(Scenes.UpgradeAt.x, Scenes.UpgradeAt.y);
@@ -103,7 +94,7 @@ public class ShopTests : GameTest
 		Assert.Equal(1, InterstitialAd.shows);
 
 		// Too few gems to continue: the prompt's yes opens the shop on the gem tab.
-		Play();
+		Gameplay();
 		PlayerPrefs.SetInt("keydiamond", 0);
 		Die(150);
 		saveme_btn.savemepressed = true;
@@ -131,7 +122,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void BuyHeroThreeWithCoinsThenPlayItOnTheNextRun()
 	{
-		Play();
+		Gameplay();
 		OpenShop();
 		var buy = Shop<Buyhero>("Buyhero");
 		// A new player has 1000 coins: too few.
@@ -156,7 +147,7 @@ public class ShopTests : GameTest
 		Assert.Equal(2000, PlayerPrefs.GetInt("keysu"));
 
 		// The next run: the bridge and the jump are hero 3's.
-		Play();
+		Gameplay();
 		Assert.Equal("bridge3", GameObject.Find("bridge").renderer.material.mainTexture.name);
 		Host.Tap(Scenes.Middle.x, Scenes.Middle.y);
 		Host.Run(1);
@@ -168,7 +159,7 @@ public class ShopTests : GameTest
 	public void HeroesWithGemsTooFewGemsAndAnOwnedHero()
 	{
 		PlayerPrefs.SetInt("keydiamond", 30);
-		Play();
+		Gameplay();
 		OpenShop();
 		var buy = Shop<Buyhero>("Buyhero");
 		buy.SetHero(2);
@@ -187,7 +178,7 @@ public class ShopTests : GameTest
 
 		// Hero 2 is owned on the next run: PLAY chooses it again, nothing spent.
 		PlayerPrefs.SetInt("CHAR_INDEX", 0);
-		Play();
+		Gameplay();
 		OpenShop();
 		buy = Shop<Buyhero>("Buyhero");
 		Assert.Equal("PLAY", buy.btngoldvalue[2].GetComponent<Text>().text);
@@ -202,7 +193,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void CoinPackIsCreditedOnlyWhenPaid()
 	{
-		Play();
+		Gameplay();
 		OpenShop();
 		var store = Shop<storecontroller>();
 		store.Button(1);
@@ -221,7 +212,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void GemAndNoAdsPacksAndNoWifi()
 	{
-		Play();
+		Gameplay();
 		OpenShop();
 		var store = Shop<storecontroller>();
 		// Button 7, the 50-gem pack, asks for its item (named ..._20_stt_7) and gives 50 gems.
@@ -253,14 +244,14 @@ public class ShopTests : GameTest
 
 		// The next run requests no ads.
 		BannerView.requests = InterstitialAd.requests = 0;
-		Play();
+		Gameplay();
 		Assert.Equal(0, BannerView.requests + InterstitialAd.requests);
 	}
 
 	[Fact]
 	public void FreeGemAddsOneGemAndLocksItself()
 	{
-		Play();
+		Gameplay();
 		OpenShop();
 		var store = Shop<storecontroller>();
 		Button free = store.freegem_obj.GetComponent<Button>();
@@ -280,7 +271,7 @@ public class ShopTests : GameTest
 	{
 		// Got 1 h 2 min ago: usable (the minutes part alone, 2, would lock it).
 		PlayerPrefs.SetString("cangetfreegemshop", DateTime.Now.AddMinutes(-62).ToBinary().ToString());
-		Play();
+		Gameplay();
 		OpenShop();
 		Host.Frame();
 		Assert.True(Shop<storecontroller>().freegem_obj.GetComponent<Button>().interactable);
@@ -290,7 +281,7 @@ public class ShopTests : GameTest
 
 		// Got 2 min ago: locked, and pressing gives nothing.
 		PlayerPrefs.SetString("cangetfreegemshop", DateTime.Now.AddMinutes(-2).ToBinary().ToString());
-		Play();
+		Gameplay();
 		OpenShop();
 		Host.Frame();
 		Assert.False(Shop<storecontroller>().freegem_obj.GetComponent<Button>().interactable);

@@ -30,11 +30,7 @@ public class StartTests : GameTest
 	[Fact]
 	public void FirstTapStartsTheRunAndTapsFlipTheHero()
 	{
-		// A player past the tutorial, which saves these two keys.
-		PlayerPrefs.SetInt("tutorial", 0);
-		PlayerPrefs.SetInt("pet4", 1);
-		Application.LoadLevel("gameplay");
-		Host.Run(1);
+		Gameplay();
 		GameObject start = GameObject.Find("start");
 		Assert.True(start.activeSelf);
 		Assert.Equal(0, Time.timeScale);
