@@ -37,13 +37,9 @@ public class gameEndMenu : MonoBehaviour {
 		}
 	}
 
-	// The bet button: player shows the bet form. Raised on the press too, since the same tap
-	// starts the run and may hide the start screen before the release.
+	// The bet button: player shows the bet form. Raised on the press, since the same tap starts
+	// the run and hides the start screen before the release.
 	void OnMouseDown () {
-		if (gameObject.name == "cacuoc") checktruecacuoc = true;
-	}
-
-	void OnMouseUp () {
 		if (gameObject.name != "cacuoc") return;
 		SoundController.createSoundButton();
 		checktruecacuoc = true;
