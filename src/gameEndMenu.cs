@@ -20,11 +20,8 @@ public class gameEndMenu : MonoBehaviour {
 		PlayerPrefs.SetInt("countdie", PlayerPrefs.GetInt("countdie") + 1);
 	}
 
+	// The menu closes when the level loads again (replay, continue) or the shop opens over it.
 	void OnDisable () {
-		savebest();
-	}
-
-	void OnApplicationQuit () {
 		savebest();
 	}
 
@@ -48,7 +45,6 @@ public class gameEndMenu : MonoBehaviour {
 	// Replay button: a fresh run with the best score kept.
 	public void replay () {
 		SoundController.createSoundButton();
-		savebest();
 		PlayerPrefs.SetInt("isloadsavescore", 0);
 		Application.LoadLevel(Application.loadedLevelName);
 	}
