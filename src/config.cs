@@ -6,11 +6,11 @@ using UnityEngine;
 /// second. The fields start at the first band, since the intro scene reads them without a band.
 /// </summary>
 public class config {
-	public static float speedY = 20f;
-	public static float accel = 2f;
-	public static float enemypersecond = 1f;
-	public static float acelenemy = 0.5f;
-	public static float maxenemy = 3f;
+	public static float speedY, accel, enemypersecond, acelenemy, maxenemy;
+
+	static config(){
+		elo1();
+	}
 
 	public static void elo1(){
 		speedY = 20f;

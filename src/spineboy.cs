@@ -81,9 +81,6 @@ public class spineboy : MonoBehaviour {
 	}
 
 	void SetSkin (string name) {
-		if (skeletonAnimation == null) {
-			skeletonAnimation = heroSkin.GetComponent<SkeletonAnimation>();
-		}
 		// Reset rebuilds the skeleton in the new skin; the animation that was playing goes on.
 		string anim = skeletonAnimation.AnimationName;
 		skeletonAnimation.initialSkinName = name;
