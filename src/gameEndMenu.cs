@@ -10,7 +10,7 @@ public class gameEndMenu : MonoBehaviour {
 	public static bool callsetting = false;
 	public static bool checktruecacuoc = false;
 	public static bool isshowads = false;
-	bool scoresaved;
+	bool scoresaved, shown;
 
 	void OnEnable () {
 		if (gameObject.name == "cacuoc" || player.health > 0 || scoresaved) return;
@@ -26,6 +26,7 @@ public class gameEndMenu : MonoBehaviour {
 	}
 
 	void Update () {
+		shown = true;   // a frame's Starts come before its Updates: the banner has compared
 		if (isshowads) {
 			isshowads = false;
 			if (!PlayerPrefs.HasKey("isnoadsdata") && player.interstitial != null && player.interstitial.IsLoaded()) {
@@ -42,19 +43,20 @@ public class gameEndMenu : MonoBehaviour {
 		checktruecacuoc = true;
 	}
 
-	// Replay button: a fresh run with the best score kept.
+	// Replay button: a fresh run with the best score kept, its first continue at 1 gem.
 	public void replay () {
 		SoundController.createSoundButton();
 		PlayerPrefs.SetInt("isloadsavescore", 0);
+		player.numgemneedtosub = 1;
 		Application.LoadLevel(Application.loadedLevelName);
 	}
 
 	/// <summary>
-	/// The best score moves up only after the menu has shown, since hightscore's banner compares
-	/// the run's score with the best kept before it.
+	/// The best score moves up only after the menu has shown for a frame, since hightscore's banner
+	/// compares the run's score with the best kept before it.
 	/// </summary>
 	void savebest () {
-		if (!scoresaved) return;
+		if (!scoresaved || !shown) return;
 		if (PlayerPrefs.GetFloat("score") > PlayerPrefs.GetFloat("bestScore")) {
 			PlayerPrefs.SetFloat("bestScore", PlayerPrefs.GetFloat("score"));
 		}

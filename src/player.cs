@@ -2216,10 +2216,9 @@ public class player : MonoBehaviour
 				
 				int setmoney;
 				
-				// The result compares against 1.5 times the best score, which is not the target
-				// figure shown on the bet screen. A loss halves the stored coins, using integer
-				// division; a win doubles them.
-				int setdat=(int)(PlayerPrefs.GetFloat("bestScore")*1.5f);
+				// The result compares against the target shown on the bet screen. A loss halves
+				// the stored coins, using integer division; a win doubles them.
+				int setdat=(int)(PlayerPrefs.GetFloat("bestScore")*0.15f)*10;
 				
 				if(setdat>= scoreDisplayer.score){
 					

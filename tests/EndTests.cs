@@ -191,12 +191,16 @@ public class EndTests : GameTest
 		Host.Tap(Scenes.Middle.x, Scenes.Middle.y);
 		Assert.Equal(0, scoreDisplayer.score);
 		Assert.Empty(player.suporter);
+		Host.Run(3);
+		DieAt(150);   // a fresh run's first continue: 1 gem, or the video
+		Assert.Equal("1", p.numgemtosubdisplay.text);
+		Assert.True(p.savemebtn.transform.GetChild(0).gameObject.activeSelf);
 	}
 
 	// The start screen's bet button, then yes or no on the betting panel.
 	void Bet(bool yes)
 	{
-		PlayerPrefs.SetFloat("bestScore", 100);
+		PlayerPrefs.SetFloat("bestScore", 345);
 		Open();
 		Host.Tap(Scenes.BetAt.x, Scenes.BetAt.y);
 		Assert.True(p.betting.activeSelf);
@@ -210,20 +214,20 @@ public class EndTests : GameTest
 	}
 
 	[Fact]
-	public void BetWonDoublesTheCoinsWithTheMessageThenTheEndMenu()
+	public void BetWonDoublesTheCoinsWithTheMessageThenTheEndMenuWithItsNewBest()
 	{
-		PlayerPrefs.SetFloat("bestScore", 100);
+		PlayerPrefs.SetFloat("bestScore", 345);
 		Open();
 		Host.Tap(Scenes.BetAt.x, Scenes.BetAt.y);
 		Assert.True(gameEndMenu.checktruecacuoc);
 		Assert.True(p.betting.activeSelf);
-		Assert.Equal("RUN OVER 150 TO DOUBLE COINS.", p.targetbetvalue.text);
+		Assert.Equal("RUN OVER 510 TO DOUBLE COINS.", p.targetbetvalue.text);
 		p.betting.GetComponent<YesBettClick>().Clickyes();
 		Host.Frames(2);
 		Assert.False(p.betting.activeSelf);
 		Assert.Equal(1, Time.timeScale);
 		Host.Run(3);
-		DieAt(151);
+		DieAt(515);   // over the target shown
 		Assert.Equal(2000, PlayerPrefs.GetInt("keysu"));
 		Assert.True(p.failedbet_obj.activeSelf);
 		Assert.Equal("CONGRATULATIONS!! YOUR COINS DOUBLED!!!", p.betresufttext.text);
@@ -233,15 +237,19 @@ public class EndTests : GameTest
 		Host.Run(0.2f);
 		Assert.False(p.failedbet_obj.activeSelf);
 		Assert.True(p.playAgainMenu.activeSelf);
-		Assert.Equal(151, PlayerPrefs.GetFloat("score"));
+		Assert.Equal(515, PlayerPrefs.GetFloat("score"));
 		Assert.Equal(1, PlayerPrefs.GetInt("countdie"));
+		Assert.True(p.playAgainMenu.transform.Find("hightscore").gameObject.activeSelf);
+		p.playAgainMenu.GetComponent<gameEndMenu>().replay();
+		Host.Frame();
+		Assert.Equal(515, PlayerPrefs.GetFloat("bestScore"));
 	}
 
 	[Fact]
 	public void BetLostHalvesTheCoinsNoBetLeavesThemAndUnderTenCoinsTheButtonIsOff()
 	{
 		Bet(true);
-		DieAt(150);   // not over 1.5 x best
+		DieAt(510);   // not over the target
 		Assert.Equal(500, PlayerPrefs.GetInt("keysu"));
 		Assert.Equal("SORRY, YOU'RE FAILED. YOUR COINS DIVIDED IN TWO.", p.betresufttext.text);
 
