@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Builds in code what the game's three scenes hold, as the scene files would: plain objects with the
 /// project's components, colliders and sounds, every field wired. No art and no game logic.
-/// Level 0 "logo", 1 "loading", 2 "gameplay". Public, so the tests build the same levels.
+/// Level 0 "logo", 1 "loading", 2 "gameplay", 3 "intro". Public, so the tests build the same levels.
 /// </summary>
 public static class Scenes
 {
@@ -36,6 +36,7 @@ public static class Scenes
 		Host.RegisterLevel("logo", Logo);
 		Host.RegisterLevel("loading", Loading);
 		Host.RegisterLevel("gameplay", Gameplay);
+		Host.RegisterLevel("intro", Intro);
 	}
 
 	// ---- helpers ----
@@ -220,7 +221,9 @@ public static class Scenes
 		// The coins' picture turns on a child: treeTranslate moves along the coin's own axes.
 		foreach (GameObject c in new[] { coins[0], coins[1], coinEnemy }) Obj("sprite", c, typeof(SpriteRenderer), typeof(coinrotation));
 		C<BoxCollider>(coinEnemy).enabled = false;   // coinenemy turns it on after 0.2 s
-		coinGold = Prefab("coinGold", "coins", 0, 0, 3, typeof(bonusfivesgold));
+		// Gold coins are made 5 above an enemy that met the hero, then fly to the top: their box reaches
+		// 7.5 each way, so the hero takes them as they come out.
+		coinGold = Prefab("coinGold", "coins", 0, 0, 15, typeof(bonusfivesgold));
 
 		// The pet that follows the hero (player.pet): skin, cooldown mark and power glow as children.
 		pet = Obj("pet", prefabs, typeof(Animator), typeof(petcontroller), typeof(ChangeSkinPet), typeof(PetAttack), typeof(treeTranslate));
@@ -256,7 +259,7 @@ public static class Scenes
 
 	static void Logo()
 	{
-		Obj("logo", null, typeof(GUITexture), typeof(logo));
+		C<logo>(Obj("logo", null, typeof(GUITexture), typeof(logo))).speed = 0.01f;   // fades in, doubling each frame
 	}
 
 	// ---- level 1: loading ----
@@ -482,5 +485,20 @@ public static class Scenes
 		Obj("diamond", ui, typeof(Text), typeof(loaddiamond));
 		Obj("heartbar", ui, typeof(Scrollbar), typeof(heartbar));
 		Obj("quarity", ui, typeof(TextMesh), typeof(quarity));
+	}
+
+	// ---- level 3: the intro ----
+
+	// The hero and the controller wait switched off until player0 starts; the controller's five
+	// objects come out as the score reaches each mark.
+	static void Intro()
+	{
+		GameObject assets = Off(Obj("introprefabs"));
+		GameObject controller = Off(Obj("Gamecontroller0", null, typeof(Gamecontroller0)));
+		C<Gamecontroller0>(controller).objects = Many(5, i => Obj("intro" + i, assets));
+		var p = C<player0>(Obj("player", null, typeof(player0)));
+		p.spiderman = Off(Obj("spiderman"));
+		p.gamecontroller = controller;
+		C<scoreDisplayer>(Obj("score", null, typeof(TextMesh), typeof(scoreDisplayer))).incrementSpeed = 20;
 	}
 }

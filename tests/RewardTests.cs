@@ -202,41 +202,15 @@ public class RewardTests : GameTest
 		Assert.Equal(0.6f, GameObject.Find("heartbar").GetComponent<Scrollbar>().size, 3);   // odd counts round down
 		Assert.Equal("3", GameObject.Find("quarity").GetComponent<TextMesh>().text);
 		PlayerPrefs.SetInt("keysu", 1234);
-		PlayerPrefs.SetInt("countdie", 10);
+		PlayerPrefs.SetInt("countdie", 25);
 		Host.Frame();
 		Assert.Equal("1234", Text("gold"));
-		Assert.Equal(1f, GameObject.Find("heartbar").GetComponent<Scrollbar>().size, 3);
-	}
-
-	// The intro scene as its file would hold it: the hero and the controller, off until player0
-	// starts; the five objects the controller shows in turn; the score.
-	static void Intro()
-	{
-		var assets = new GameObject("introprefabs");
-		assets.SetActive(false);
-		var controller = new GameObject("Gamecontroller0");
-		controller.SetActive(false);
-		var game = controller.AddComponent<Gamecontroller0>();
-		game.objects = new GameObject[5];
-		for (int i = 0; i < 5; i++)
-		{
-			game.objects[i] = new GameObject("intro" + i);
-			game.objects[i].transform.parent = assets.transform;
-		}
-		var hero = new GameObject("spiderman");
-		hero.SetActive(false);
-		var p = new GameObject("player").AddComponent<player0>();
-		p.spiderman = hero;
-		p.gamecontroller = controller;
-		var score = new GameObject("score");
-		score.AddComponent<TextMesh>();
-		score.AddComponent<scoreDisplayer>().incrementSpeed = 20;
+		Assert.Equal(1f, GameObject.Find("heartbar").GetComponent<Scrollbar>().size, 3);   // 10 or more fill it
 	}
 
 	[Fact]
 	public void IntroShowsAnObjectAtEachMarkAndStopsUntilATap()
 	{
-		Host.RegisterLevel("intro", Intro);
 		Application.LoadLevel("intro");
 		Host.Frame();
 		Transform controller = GameObject.Find("Gamecontroller0").transform;

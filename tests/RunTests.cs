@@ -317,12 +317,14 @@ public class RunTests : GameTest
 		Assert.Equal("Goldman", Skin(petSkin));
 		Host.Run(2.05f);
 		Assert.Equal(1, Time.timeScale);
+		int coins = PlayerPrefs.GetInt("keysu");
 		GameObject knight = Put(game.objects[5]);
-		int coins = 0;
-		for (GameObject c; c = GameObject.Find("coinGold(Clone)"); coins++) c.name = "counted";
-		Assert.Equal(5, coins);
+		int made = 0;
+		for (GameObject c; c = GameObject.Find("coinGold(Clone)"); made++) c.name = "counted";
+		Assert.Equal(5, made);
 		Host.Frame();
 		Assert.False(knight);
+		Assert.Equal(coins + 10, PlayerPrefs.GetInt("keysu"));   // each of the 5 doubled by pet 2
 		Assert.True(Until(() => main.timePower < 4, 18));
 		Assert.True(Until(() => Skin(skin) == "basic", 0.4f) && Until(() => Skin(skin) == "gold", 0.4f));
 		Assert.True(Until(() => player.stateHero == player.StateHero.normal, 5));

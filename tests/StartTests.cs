@@ -9,7 +9,9 @@ public class StartTests : GameTest
 	{
 		Host.Frame();
 		Assert.Equal("logo", Application.loadedLevelName);
-		Host.Run(2.02f);
+		Host.Frames(8);
+		Assert.True(GameObject.Find("logo").GetComponent<GUITexture>().color.a >= 1);   // faded in
+		Host.Run(1.86f);
 		Assert.Equal("loading", Application.loadedLevelName);
 		Assert.True(GoogleAnalyticsV3.inSession);
 		Host.Run(1);

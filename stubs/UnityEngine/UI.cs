@@ -18,6 +18,11 @@ namespace UnityEngine.UI
 	public class Text : Behaviour { public string text = ""; public Color color = Color.white; }
 	public class Selectable : Behaviour { public bool interactable = true; }
 	public class Button : Selectable { }
-	public class Scrollbar : Selectable { public float size = 0.2f, value; }
+	public class Scrollbar : Selectable
+	{
+		float s = 0.2f;
+		public float value;
+		public float size { get { return s; } set { s = Mathf.Clamp01(value); } }   // Unity keeps it from 0 to 1
+	}
 	public class GraphicRaycaster : Behaviour { }
 }
