@@ -203,8 +203,10 @@ public class EndTests : GameTest
 		PlayerPrefs.SetFloat("bestScore", 345);
 		Open();
 		Host.Tap(Scenes.BetAt.x, Scenes.BetAt.y);
+		Assert.True(gameEndMenu.checktruecacuoc);
 		Assert.True(p.betting.activeSelf);
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal("RUN OVER 510 TO DOUBLE COINS.", p.targetbetvalue.text);
 		var b = p.betting.GetComponent<YesBettClick>();
 		if (yes) b.Clickyes(); else b.Clickno();
 		Host.Frames(2);
@@ -216,17 +218,7 @@ public class EndTests : GameTest
 	[Fact]
 	public void BetWonDoublesTheCoinsWithTheMessageThenTheEndMenuWithItsNewBest()
 	{
-		PlayerPrefs.SetFloat("bestScore", 345);
-		Open();
-		Host.Tap(Scenes.BetAt.x, Scenes.BetAt.y);
-		Assert.True(gameEndMenu.checktruecacuoc);
-		Assert.True(p.betting.activeSelf);
-		Assert.Equal("RUN OVER 510 TO DOUBLE COINS.", p.targetbetvalue.text);
-		p.betting.GetComponent<YesBettClick>().Clickyes();
-		Host.Frames(2);
-		Assert.False(p.betting.activeSelf);
-		Assert.Equal(1, Time.timeScale);
-		Host.Run(3);
+		Bet(true);
 		DieAt(515);   // over the target shown
 		Assert.Equal(2000, PlayerPrefs.GetInt("keysu"));
 		Assert.True(p.failedbet_obj.activeSelf);
