@@ -22,8 +22,11 @@ public class AttackEnemy : MonoBehaviour
         }        
         
         // Dividing by timeScale keeps real-time speed steady: at timeScale 0.5 the step is 150/0.5
-        // = 300 per game second.
-        transform.position = Vector3.MoveTowards(transform.position, target.position, Time.deltaTime * 150 / Time.timeScale);        
+        // = 300 per game second. While paused (timeScale 0) the projectile waits.
+        if (Time.timeScale > 0f)
+        {
+            transform.position = Vector3.MoveTowards(transform.position, target.position, Time.deltaTime * 150 / Time.timeScale);
+        }
         
     }
 

@@ -7,11 +7,10 @@ public class activewebline : MonoBehaviour {
 	
 	void  Start ()
 	{
-		
+		// One half-second move of 13 units.
+		iTween.MoveBy(this.gameObject,iTween.Hash("x",13,"time",0.5f));
 	}
 	void Update()
 	{
-		// Starts a new half-second move of 13 units every frame, so the moves overlap.
-		iTween.MoveBy(this.gameObject,iTween.Hash("x",13,"time",0.5f));
 	}
 }

@@ -11,7 +11,7 @@ public class changeBrige : MonoBehaviour
 				// An unset CHAR_INDEX reads as 0; the value must be a valid index into textures.
 				char_index = PlayerPrefs.GetInt ("CHAR_INDEX");
 				this.renderer.material.mainTexture = textures [char_index];
-				Destroy (this);
+				enabled = false;
 		}
 	
 		void OnBecameInvisible ()

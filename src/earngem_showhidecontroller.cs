@@ -26,6 +26,7 @@ public class earngem_showhidecontroller : MonoBehaviour
 						dayvalue = System.DateTime.FromBinary (temp);
 			
 						countdowntime = currentime.Subtract (dayvalue);
+						firsttime = false;
 
 						Debug.Log ("waited gem time : " + countdowntime.Minutes);
 				} else {

@@ -17,6 +17,6 @@ public class goblinAnimation : MonoBehaviour {
 	void attackPlayer(){
 		skeletonAnimation.loop = false;
 		skeletonAnimation.state.SetAnimation(0,"idle",false);
-		skeletonAnimation.state.SetAnimation(0,"attack",true);
+		skeletonAnimation.state.SetAnimation(0,"attack",false);
 	}
 }

@@ -1432,7 +1432,7 @@ public class player : MonoBehaviour
 		
 		
 		
-		isAdsReady=true;
+		isAdsReady=false;
 		
 		
 		if(Advertisement.isReady()){

@@ -59,8 +59,8 @@ public class playercontrol : MonoBehaviour {
 			}
 			skeletonAnimation.state.SetAnimation (0, status_jump, true);
 		}
-		// Returns to crawl spaceanimetion seconds after a clip named exactly jump, at timescale 3.
-		if(skeletonAnimation.AnimationName == "jump"){
+		// Returns to crawl spaceanimetion seconds after the character's jump, at timescale 3.
+		if(skeletonAnimation.AnimationName == status_jump){
 			if(timespace == 0){timespace = spaceanimetion;}
 			if(timespace >0){
 				timespace = timespace - Time.deltaTime;

@@ -430,4 +430,30 @@ public class RunTests : GameTest
 		Host.Run(0.3f);
 		Assert.False(Found("Support-set5") || Found("Support-set6"));
 	}
+
+	[Fact]
+	public void AShotInFlightWaitsOutAPause()
+	{
+		Begin();
+		Put(game.pet[3]);
+		Host.Run(4.1f);
+		Put(game.objects[0].GetComponent<EnemyArcher>().projectile, 26);
+		Assert.True(Until(() => Found("Support-set5"), 0.2f));
+		GameObject shot = GameObject.Find("Support-set5(Clone)");
+		Host.Tap(Scenes.PauseAt.x, Scenes.PauseAt.y);
+		Assert.Equal(0, Time.timeScale);
+		float y = shot.transform.position.y;
+		Host.Frame();
+		Assert.True(shot && shot.transform.position.y == y);   // still there, not moved
+	}
+
+	[Fact]
+	public void AWebLineMovesThirteenOnce()
+	{
+		Host.Frame();
+		var web = new GameObject("webline");
+		web.AddComponent<activewebline>();
+		Host.Run(1);
+		Assert.Equal(13, web.transform.position.x, 3);
+	}
 }

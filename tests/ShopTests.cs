@@ -153,6 +153,8 @@ public class ShopTests : GameTest
 		Host.Run(1);
 		Host.Tap(Scenes.Middle.x, Scenes.Middle.y);
 		Assert.Equal("blue_jump", playercontrol.skeletonAnimation.AnimationName);
+		Host.Run(0.6f);   // the jump plays once, then the hero crawls again
+		Assert.Equal("crawl_all", playercontrol.skeletonAnimation.AnimationName);
 	}
 
 	[Fact]
