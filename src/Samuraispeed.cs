@@ -6,7 +6,7 @@ public class Samuraispeed : MonoBehaviour
 	{
 		// The delay is the time to scroll 30 units, e.g. 3 seconds at y speed −10. After that it
 		// moves three times faster.
-		base.Invoke("EnemyAttack", -30f / staticSpeed.scrollingSpeed.y);
+		Invoke("EnemyAttack", -30f / staticSpeed.scrollingSpeed.y);
 	}
 
 	private void Update ()
@@ -15,6 +15,6 @@ public class Samuraispeed : MonoBehaviour
 
 	private void EnemyAttack ()
 	{
-		base.GetComponent<treeTranslate>().speed = 3f;
+		GetComponent<treeTranslate>().speed = 3f;
 	}
 }

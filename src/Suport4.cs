@@ -17,24 +17,24 @@ public class Suport4 : MonoBehaviour
 	{
 		if (this.moveAttack && this.target != null)
 		{
-			base.transform.position = UnityEngine.Vector3.MoveTowards(base.transform.position, new Vector3(this.target.position.x - 4f, this.target.position.y - 5f), UnityEngine.Time.deltaTime * 200f);
+			transform.position = Vector3.MoveTowards(transform.position, new Vector3(this.target.position.x - 4f, this.target.position.y - 5f), Time.deltaTime * 200f);
 		}
 		else if (this.moveAttack && this.target == null)
 		{
-			base.transform.position = UnityEngine.Vector3.MoveTowards(base.transform.position, new Vector3(base.transform.position.x, this.offy), UnityEngine.Time.deltaTime * 200f);
+			transform.position = Vector3.MoveTowards(transform.position, new Vector3(transform.position.x, this.offy), Time.deltaTime * 200f);
 		}
 	}
 
 	public IEnumerator Attack2 (GameObject enemy, player main)
 	{
 		this.moveAttack = true;
-		this.offy = base.transform.position.y;
+		this.offy = transform.position.y;
 		this.target = enemy.transform;
 		// The collider stays off for the first 0.4 seconds of the attack. The whole attack lasts 1
 		// second.
-		base.gameObject.collider.enabled = false;
+		gameObject.collider.enabled = false;
 		yield return new WaitForSeconds(0.2f);
-		base.gameObject.GetComponent<ChangeSkinPet>().ChangeSkinAttack();
+		gameObject.GetComponent<ChangeSkinPet>().ChangeSkinAttack();
 		main.createSoundAttack("pet4");
 		yield return new WaitForSeconds(0.2f);
 		// The target may be destroyed during the waits; Unity's null check on the transform covers
@@ -43,18 +43,17 @@ public class Suport4 : MonoBehaviour
 		{
 			main.createEffectEnemyDie(this.target.name, this.target.position);
 			main.createCoinEnemy(this.target.name, this.target.position);
-			UnityEngine.Object.Destroy(this.target.gameObject);
+			Destroy(this.target.gameObject);
 		}
 		yield return new WaitForSeconds(0.2f);
-		base.gameObject.collider.enabled = true;
-		base.gameObject.GetComponent<ChangeSkinPet>().ChangeSkinCoolDown(true);
+		gameObject.collider.enabled = true;
+		gameObject.GetComponent<ChangeSkinPet>().ChangeSkinCoolDown(true);
 		yield return new WaitForSeconds(0.4f);
 		this.moveAttack = false;
-		yield break;
 	}
 
 	public void Attack (GameObject enemy, player main)
 	{
-		base.StartCoroutine(this.Attack2(enemy, main));
+		StartCoroutine(this.Attack2(enemy, main));
 	}
 }

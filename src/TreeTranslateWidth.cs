@@ -11,7 +11,7 @@ public class TreeTranslateWidth : MonoBehaviour
 
 	private void Start()
 	{
-		this.thisTransform = base.transform;
+		this.thisTransform = transform;
 		// x and y of the scroll speed are swapped, so vertical scroll becomes sideways motion.
 		this.speedTranslate = new Vector3(staticSpeed.scrollingSpeed.y, staticSpeed.scrollingSpeed.x, staticSpeed.scrollingSpeed.z);
 	}
@@ -20,16 +20,16 @@ public class TreeTranslateWidth : MonoBehaviour
 	{
 		this.thisTransform.Translate(this.speedTranslate * Time.deltaTime * this.speed);
 		// Dwarf objects are removed above y = 50; all others are removed below y = −50.
-		if (base.gameObject.name.Contains("Dwarf"))
+		if (gameObject.name.Contains("Dwarf"))
 		{
-			if (base.transform.position.y > 50f)
+			if (transform.position.y > 50f)
 			{
-				UnityEngine.Object.Destroy(base.gameObject);
+				Destroy(gameObject);
 			}
 		}
-		else if (base.transform.position.y < -50f)
+		else if (transform.position.y < -50f)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

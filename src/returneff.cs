@@ -10,13 +10,13 @@ public class returneff : MonoBehaviour
 
 	private void Start()
 	{
-		this.myspriterender = base.GetComponent<SpriteRenderer>();
+		this.myspriterender = GetComponent<SpriteRenderer>();
 		// "cacuoc" stays greyed, with its collider off, while "keysu" is below 10.
-		if (base.gameObject.name == "cacuoc" && PlayerPrefs.GetInt("keysu") < 10)
+		if (gameObject.name == "cacuoc" && PlayerPrefs.GetInt("keysu") < 10)
 		{
 			this.blockme = true;
 			this.myspriterender.color = new Color(0.5f, 0.5f, 0.5f);
-			base.gameObject.transform.collider.enabled = false;
+			gameObject.transform.collider.enabled = false;
 		}
 	}
 
@@ -25,9 +25,9 @@ public class returneff : MonoBehaviour
 		// A grey tint on an unblocked sprite reverts to white 0.3 seconds later.
 		if (this.myspriterender.color == new Color(0.5f, 0.5f, 0.5f) && !this.blockme)
 		{
-			base.Invoke("callreturncolor", 0.3f);
+			Invoke("callreturncolor", 0.3f);
 		}
-		if (base.gameObject.name == "setting" || base.gameObject.name == "pause")
+		if (gameObject.name == "setting" || gameObject.name == "pause")
 		{
 			if (this.countdown == 0f)
 			{

@@ -17,10 +17,10 @@ public class scoreDisplayer : MonoBehaviour
 	private void Start()
 	{
 		// Achievement checks run every 2 seconds, starting 2 seconds in.
-		base.InvokeRepeating("checkstatus", 2f, 2f);
+		InvokeRepeating("checkstatus", 2f, 2f);
 		scoreDisplayer.score = 0f;
-		this.myText = base.GetComponent<TextMesh>();
-		base.Invoke("startscore", 2f);
+		this.myText = GetComponent<TextMesh>();
+		Invoke("startscore", 2f);
 		// A saved score flagged for loading overrides the reset to zero above, so the reset must
 		// stay before this.
 		if (PlayerPrefs.HasKey("isloadsavescore") && PlayerPrefs.GetInt("isloadsavescore") == 1)

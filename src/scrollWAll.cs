@@ -14,6 +14,6 @@ public class scrollWAll : MonoBehaviour
 	{
 		// The offset grows without wrapping; uvAnimationRate is in UV units per second.
 		this.uvOffset += this.uvAnimationRate * Time.deltaTime;
-		base.renderer.material.SetTextureOffset(this.textureName, this.uvOffset);
+		renderer.material.SetTextureOffset(this.textureName, this.uvOffset);
 	}
 }

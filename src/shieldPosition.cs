@@ -23,7 +23,7 @@ public class shieldPosition : MonoBehaviour
 
 	private void Start()
 	{
-		this.thisTransform = base.transform;
+		this.thisTransform = transform;
 	}
 
 	private void Update()
@@ -46,11 +46,11 @@ public class shieldPosition : MonoBehaviour
 		this.count += this.speed * Time.deltaTime;
 		// Scale eases toward (11, 11, 7.1) × transisitionState at 100 units per second; state 0
 		// shrinks it to nothing.
-		Vector3 b = new Vector3(11f, 11f, 7.1f) * (float)shieldPosition.transisitionState;
+		Vector3 b = new Vector3(11f, 11f, 7.1f) * shieldPosition.transisitionState;
 		this.thisTransform.localScale = Vector3.MoveTowards(this.thisTransform.localScale, b, Time.deltaTime * 100f);
-		if (base.transform.position.y < -30f)
+		if (transform.position.y < -30f)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

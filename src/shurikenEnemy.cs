@@ -18,7 +18,7 @@ public class shurikenEnemy : MonoBehaviour
 
 	private void Start()
 	{
-		this.myTransform = base.transform;
+		this.myTransform = transform;
 		this.attackPlayer();
 		// A negative scrollingSpeed.y gives a positive speed 1.2 times its size.
 		this.speed = staticSpeed.scrollingSpeed.y * -1.2f;
@@ -27,10 +27,10 @@ public class shurikenEnemy : MonoBehaviour
 	private void Update()
 	{
 		// It moves and spins only while tagged "enemy".
-		if (base.gameObject.tag == "enemy")
+		if (gameObject.tag == "enemy")
 		{
 			this.myTransform.position = Vector3.MoveTowards(this.myTransform.position, this.target, this.speed * Time.deltaTime);
-			this.myTransform.Rotate(0f, 0f, (float)(10 * this.inverse));
+			this.myTransform.Rotate(0f, 0f, 10 * this.inverse);
 		}
 	}
 
@@ -44,10 +44,10 @@ public class shurikenEnemy : MonoBehaviour
 	/// </summary>
 	private void attackPlayer()
 	{
-		if (base.transform.position.x > 9f)
+		if (transform.position.x > 9f)
 		{
 			this.inverse = 1;
-			if (base.gameObject.name == "ninjaShuriken(Clone)")
+			if (gameObject.name == "ninjaShuriken(Clone)")
 			{
 				Debug.Log("ninja!");
 				this.target = new Vector3(-30f, -40f, 0f);
@@ -61,7 +61,7 @@ public class shurikenEnemy : MonoBehaviour
 		else
 		{
 			this.inverse = -1;
-			if (base.gameObject.name == "ninjaShuriken(Clone)")
+			if (gameObject.name == "ninjaShuriken(Clone)")
 			{
 				this.target = new Vector3(30f, -40f, 0f);
 			}

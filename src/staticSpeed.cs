@@ -20,8 +20,8 @@ public class staticSpeed : MonoBehaviour
 			staticSpeed.startsession = 1;
 			this.googleAnalytics.StartSession();
 		}
-		float num = (float)Screen.width / (float)Screen.height;
-		Camera component = base.GetComponent<Camera>();
+		float num = (float)Screen.width / Screen.height;
+		Camera component = GetComponent<Camera>();
 		// Narrow screens get a larger orthographic size. For example, 9:16 is 0.5625, which is
 		// below 0.57, so it gets 28.4.
 		if (num < 0.61)

@@ -14,10 +14,10 @@ public class treeTranslate : MonoBehaviour
 	private void Update()
 	{
 		// Moves by the shared scroll velocity times speed and is destroyed below y = −50.
-		base.transform.Translate(staticSpeed.scrollingSpeed * Time.deltaTime * this.speed);
-		if (base.transform.position.y < -50f)
+		transform.Translate(staticSpeed.scrollingSpeed * Time.deltaTime * this.speed);
+		if (transform.position.y < -50f)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }
