@@ -22,9 +22,9 @@ public class ChangeSkinPet : MonoBehaviour
     }
 
 	void Update () {
-        // Waits until an animation is assigned, since calling ToString on null would throw.
+        // Waits until an animation is assigned, since Contains on null would throw.
         if (skeletonAnimation.AnimationName == null) return;
-        string x = skeletonAnimation.AnimationName.ToString();
+        string animationName = skeletonAnimation.AnimationName;
         if (Time.timeScale > 0f)
         {
             // Counter-scales Spine playback so the pet animates at normal speed while game time is
@@ -34,7 +34,7 @@ public class ChangeSkinPet : MonoBehaviour
 
         // Fly is chosen from any "Run" name, but the way back needs the exact "Fly-Alll" name that
         // ChangeSkinFly sets.
-        if ((this.transform.position.x < -10) && (x.Contains("Run"))) ChangeSkinFly();
+        if ((this.transform.position.x < -10) && (animationName.Contains("Run"))) ChangeSkinFly();
         else if ((this.transform.position.x >= -10) && (skeletonAnimation.AnimationName == "Fly-Alll")) ChangeSkinRun();
     }
 

@@ -87,10 +87,8 @@ public class SoundController : MonoBehaviour
 		{
 			return;
 		}
-		AudioSource[] array = this.powerSound;
-		for (int i = 0; i < array.Length; i++)
+		foreach (AudioSource audioSource in this.powerSound)
 		{
-			AudioSource audioSource = array[i];
 			audioSource.Stop();
 		}
 		switch (stateHero)

@@ -6,7 +6,7 @@ public class fixscreen : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
-				transform.position = new Vector3 (transform.position.x, transform.position.y * ((float)Screen.height / Screen.width) * 1, transform.position.z);
+				transform.position = new Vector3 (transform.position.x, transform.position.y * ((float)Screen.height / Screen.width), transform.position.z);
 		}
 	
 		// Update is called once per frame

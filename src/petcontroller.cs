@@ -18,8 +18,6 @@ public class petcontroller : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		main =  targepos.GetComponent<player>();
-		// Self-assignment has no effect; timeskip keeps its inspector value.
-		timeskip = timeskip;
 		skipjumppet = timeskip;
 		transform.position = new Vector3(targepos.transform.position.x,transform.position.y,-9);
 		pos2 =new Vector3(-10f,-10f,-9f);

@@ -2128,7 +2128,7 @@ public class player : MonoBehaviour
 
 	public void createCoinEnemy(String name, Vector3 position) {
 		if (stateHero == StateHero.goldMonster) {
-			for (int i=0,i_m=5;i<i_m;i++)
+			for (int i=0;i<5;i++)
 				Instantiate (coinGoldmonster, position, Quaternion.identity);
 			return;
 		}
@@ -2149,7 +2149,7 @@ public class player : MonoBehaviour
 		}
 		
 		
-		for (int i=0,i_m=nummax;i<i_m;i++)
+		for (int i=0;i<nummax;i++)
 			Instantiate (coinEnemy, position, Quaternion.identity);
 		
 	}

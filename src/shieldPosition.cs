@@ -46,8 +46,8 @@ public class shieldPosition : MonoBehaviour
 		this.count += this.speed * Time.deltaTime;
 		// Scale eases toward (11, 11, 7.1) × transisitionState at 100 units per second; state 0
 		// shrinks it to nothing.
-		Vector3 b = new Vector3(11f, 11f, 7.1f) * shieldPosition.transisitionState;
-		this.thisTransform.localScale = Vector3.MoveTowards(this.thisTransform.localScale, b, Time.deltaTime * 100f);
+		Vector3 targetScale = new Vector3(11f, 11f, 7.1f) * shieldPosition.transisitionState;
+		this.thisTransform.localScale = Vector3.MoveTowards(this.thisTransform.localScale, targetScale, Time.deltaTime * 100f);
 		if (transform.position.y < -30f)
 		{
 			Destroy(gameObject);

@@ -20,19 +20,19 @@ public class staticSpeed : MonoBehaviour
 			staticSpeed.startsession = 1;
 			this.googleAnalytics.StartSession();
 		}
-		float num = (float)Screen.width / Screen.height;
-		Camera component = GetComponent<Camera>();
+		float aspect = (float)Screen.width / Screen.height;
+		Camera cam = GetComponent<Camera>();
 		// Narrow screens get a larger orthographic size. For example, 9:16 is 0.5625, which is
 		// below 0.57, so it gets 28.4.
-		if (num < 0.61)
+		if (aspect < 0.61)
 		{
 			Debug.Log("resize");
-			component.orthographicSize = 26.7f;
-			if (num < 0.57)
+			cam.orthographicSize = 26.7f;
+			if (aspect < 0.57)
 			{
-				component.orthographicSize = 28.4f;
+				cam.orthographicSize = 28.4f;
 			}
-			component.transform.position = new Vector3(0f, 1f, component.transform.position.z);
+			cam.transform.position = new Vector3(0f, 1f, cam.transform.position.z);
 		}
 	}
 
