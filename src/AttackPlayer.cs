@@ -34,9 +34,9 @@ public class AttackPlayer : MonoBehaviour
                 if (transform.position.y > -40)
                 {
                     position.x = 20 - position.x;
-                    var enenmy = Instantiate(gameObject, transform.position, Quaternion.identity) as GameObject;
-                    enenmy.GetComponent<AttackPlayer>().conter = false;
-                    Destroy(enenmy, 5);
+                    var copy = Instantiate(gameObject, transform.position, Quaternion.identity) as GameObject;
+                    copy.GetComponent<AttackPlayer>().conter = false;
+                    Destroy(copy, 5);
                     conter = false;
                 }
             }
@@ -46,9 +46,9 @@ public class AttackPlayer : MonoBehaviour
                 if (transform.position.y > -40)
                 {
                     position.x = -20 - position.x;
-                    var enenmy = Instantiate(gameObject, transform.position, Quaternion.identity) as GameObject;
-                    enenmy.GetComponent<AttackPlayer>().conter = false;
-                    Destroy(enenmy, 5);
+                    var copy = Instantiate(gameObject, transform.position, Quaternion.identity) as GameObject;
+                    copy.GetComponent<AttackPlayer>().conter = false;
+                    Destroy(copy, 5);
                     conter = false;
                 }
             }

@@ -114,18 +114,19 @@ public class GameController : MonoBehaviour
         congratimetips = false;
     }
 
-    int i = 0;
+    int tutorialPhase = 0;
     int createcreep;
 
     /// <summary>
-    /// Spawns a tutorial pet every 4 seconds until Update sees "pet4" saved and raises i to 1.
+    /// Spawns a tutorial pet every 4 seconds until Update sees "pet4" saved and raises
+    /// tutorialPhase to 1.
     /// </summary>
     IEnumerator createtutorialpet()
     {
-		while(i < 1)
+		while(tutorialPhase < 1)
 		{
-			Debug.Log("curren i: " + i);
-			Instantiate(pet[i + 2], new Vector3(Random.Range(-10, 10), 50f), Quaternion.identity);
+			Debug.Log("curren tutorialPhase: " + tutorialPhase);
+			Instantiate(pet[tutorialPhase + 2], new Vector3(Random.Range(-10, 10), 50f), Quaternion.identity);
 			yield return new WaitForSeconds(4f);
 		}
     }
@@ -134,22 +135,22 @@ public class GameController : MonoBehaviour
 
     void Update()
     {
-        // While the tutorial runs, i works as a phase: 0 waits for the pet, 1 ends the tutorial, 2
-        // means it is done.
+        // While the tutorial runs, tutorialPhase 0 waits for the pet, 1 ends the tutorial, 2 means it
+        // is done.
         if (IsStartTutorial && Time.timeScale != 0)
         {
-            if (PlayerPrefs.HasKey("pet4") && i == 0)
+            if (PlayerPrefs.HasKey("pet4") && tutorialPhase == 0)
             {
-                i++;
+                tutorialPhase++;
             }
-            else if (i == 1)
+            else if (tutorialPhase == 1)
             {
                 PlayerPrefs.SetInt("tutorial", 0);
                 IsStartTutorial = false;
                 InvokeRepeating("createItem", 4f, 1f);
                 // Starts the first enemy countdown at the shortest interval the config allows.
                 timeenemy = 1f / config.maxenemy;
-                i = 2;
+                tutorialPhase = 2;
                 Debug.Log("end tutorial!");
             }
         }
@@ -250,8 +251,8 @@ public class GameController : MonoBehaviour
 
         coolDown_coin--;
         coolDown_power--;
-        float a = Random.Range(0, 60);
-        if (a < 10f)
+        float roll = Random.Range(0, 60);
+        if (roll < 10f)
         {
             // Gems appear with about 10/60 * 5% = about 0.8% chance per second.
             if (Random.Range(0, 100) < 5)
@@ -259,7 +260,7 @@ public class GameController : MonoBehaviour
                 Instantiate(diamonds, new Vector3(Random.Range(-10, 10), 50f, 0), Quaternion.identity);
             }
         }
-        else if (a < 20f && coolDown_coin <= 0)
+        else if (roll < 20f && coolDown_coin <= 0)
         {
             // Always true: a coin drops whenever its branch and cooldown allow.
             if (Random.Range(0, 100) < 100)
@@ -268,14 +269,14 @@ public class GameController : MonoBehaviour
                 coolDown_coin = coolDown;
             }
         }
-        else if (a < 30)
+        else if (roll < 30)
         {
             if (Random.Range(0, 100) < 20)
             {
                 createPet();
             }
         }
-        else if (a < 40f && coolDown_power <= 0)
+        else if (roll < 40f && coolDown_power <= 0)
         {
             // Power-ups drop only while the hero is in its normal state.
             if (player.stateHero == player.StateHero.normal)
@@ -295,10 +296,10 @@ public class GameController : MonoBehaviour
     /// </summary>
     void createPet()
     {
-        int a = Random.Range(2, 7);
-        if (PlayerPrefs.HasKey("pet" + a))
+        int petNumber = Random.Range(2, 7);
+        if (PlayerPrefs.HasKey("pet" + petNumber))
         {
-            Instantiate(pet[a - 2], new Vector3(Random.Range(-10, 10), 50f), Quaternion.identity);
+            Instantiate(pet[petNumber - 2], new Vector3(Random.Range(-10, 10), 50f), Quaternion.identity);
         }
         else
         {

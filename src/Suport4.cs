@@ -25,7 +25,7 @@ public class Suport4 : MonoBehaviour
 		}
 	}
 
-	public IEnumerator Attack2 (GameObject enemy, player main)
+	public IEnumerator MeleeAttack (GameObject enemy, player main)
 	{
 		this.moveAttack = true;
 		this.offy = transform.position.y;
@@ -54,6 +54,6 @@ public class Suport4 : MonoBehaviour
 
 	public void Attack (GameObject enemy, player main)
 	{
-		StartCoroutine(this.Attack2(enemy, main));
+		StartCoroutine(this.MeleeAttack(enemy, main));
 	}
 }

@@ -4,7 +4,7 @@ public class coinenemy : MonoBehaviour
 {
 	   
 		private Vector3 velocity;
-		private bool g;
+		private bool clampArmed;
 		// Use this for initialization
 		void Start ()
 		{		
@@ -15,31 +15,31 @@ public class coinenemy : MonoBehaviour
 			
 				// The collider turns on at 0.2 s. The x-16 clamp arms at 0.4 s, stops the coin
 				// once, and then disarms.
-				Invoke ("Delay2", 0.4f);
+				Invoke ("armClamp", 0.4f);
 		
 	
 		
-				Invoke ("Delay1", 0.2f);
+				Invoke ("enableCollider", 0.2f);
 		}
 	
 		// Update is called once per frame
 		void Update ()
 		{
 			
-				if (this.transform.position.x > 16 && g) {
+				if (this.transform.position.x > 16 && clampArmed) {
 						this.transform.position = new Vector3 (16, this.transform.position.y, this.transform.position.z);
-						g = false;
+						clampArmed = false;
 						gameObject.rigidbody.useGravity = false;
 						gameObject.rigidbody.velocity = Vector3.zero;
 				}
 		}
 
-		void Delay2 ()
+		void armClamp ()
 		{
-				g = true;
+				clampArmed = true;
 		}
 
-		void Delay1 ()
+		void enableCollider ()
 		{
 
 				GetComponent<BoxCollider> ().enabled = true;

@@ -14,8 +14,8 @@ public class diamoneff : MonoBehaviour
 		/// </summary>
 		void OnDestroy(){
 				
-				GameObject dig= Instantiate (eff, this.transform.position, Quaternion.identity)as GameObject;
-				Destroy (dig, 1f);
+				GameObject effect= Instantiate (eff, this.transform.position, Quaternion.identity)as GameObject;
+				Destroy (effect, 1f);
 		}
 	
 		// Update is called once per frame

@@ -74,7 +74,7 @@ public class gift_btnmanager : MonoBehaviour {
 	void getgift(int value){
 		// Coin balance is read once up front, so each case adds to this snapshot rather than
 		// rereading it.
-		int a = PlayerPrefs.GetInt("keysu");
+		int coins = PlayerPrefs.GetInt("keysu");
 		showtext.text = value+"";
 		switch(value){
 			
@@ -84,11 +84,11 @@ public class gift_btnmanager : MonoBehaviour {
 				if(UnityEngine.Random.Range(0,2) ==1){
 					gift_objArray[2].SetActive(true);
 					showtext.text = "400 COIN";
-					PlayerPrefs.SetInt("keysu", a+400);
+					PlayerPrefs.SetInt("keysu", coins+400);
 				}else{
 					gift_objArray[2].SetActive(true);
 					showtext.text = "650 COIN";
-					PlayerPrefs.SetInt("keysu", a+650);
+					PlayerPrefs.SetInt("keysu", coins+650);
 				}
 				break;
 			case 1:
@@ -101,12 +101,12 @@ public class gift_btnmanager : MonoBehaviour {
 						gift_objArray[2].SetActive(true);
 						Debug.Log("400 coin because item 2 unlocked");
 						showtext.text = "300 COIN";
-						PlayerPrefs.SetInt("keysu", a+300);
+						PlayerPrefs.SetInt("keysu", coins+300);
 					}else{
 						gift_objArray[2].SetActive(true);
 						Debug.Log("200 coin because item 2 unlocked");
 						showtext.text = "300 COIN";
-						PlayerPrefs.SetInt("keysu", a+300);
+						PlayerPrefs.SetInt("keysu", coins+300);
 					}
 				}else{
 				showtext.transform.position = new Vector3(1595.6f,1570,1776.7f);
@@ -127,11 +127,11 @@ public class gift_btnmanager : MonoBehaviour {
 						gift_objArray[2].SetActive(true);
 						Debug.Log("300 coin because item 2 unlocked");
 						showtext.text = "300 COIN";
-						PlayerPrefs.SetInt("keysu", a+300);
+						PlayerPrefs.SetInt("keysu", coins+300);
 					}else{
 						gift_objArray[2].SetActive(true);
 						Debug.Log("5 gems because item 2 unlocked");
-						PlayerPrefs.SetInt("keysu", a+400);
+						PlayerPrefs.SetInt("keysu", coins+400);
 						showtext.text = "400 COIN";
 					}
 				}else{
@@ -152,11 +152,11 @@ public class gift_btnmanager : MonoBehaviour {
 						gift_objArray[2].SetActive(true);
 						Debug.Log("450 coin because item 3 unlocked");
 						showtext.text = "450 COIN";
-						PlayerPrefs.SetInt("keysu", a+450);
+						PlayerPrefs.SetInt("keysu", coins+450);
 					}else{
 						gift_objArray[2].SetActive(true);
 						showtext.text = "600 COIN";
-						PlayerPrefs.SetInt("keysu", a+600);
+						PlayerPrefs.SetInt("keysu", coins+600);
 					}
 				}else{
 				showtext.transform.position = new Vector3(1595.6f,1570,1776.7f);
@@ -173,12 +173,12 @@ public class gift_btnmanager : MonoBehaviour {
 				if(UnityEngine.Random.Range(0,2) ==1){
 					gift_objArray[2].SetActive(true);
 					showtext.text = "500 COIN";
-					PlayerPrefs.SetInt("keysu", a+500);
+					PlayerPrefs.SetInt("keysu", coins+500);
 				}else{
 					Debug.Log("100 coin because item 3 unlocked");
 					gift_objArray[2].SetActive(true);
 					showtext.text = "600 COIN";
-					PlayerPrefs.SetInt("keysu", a+600);
+					PlayerPrefs.SetInt("keysu", coins+600);
 				}
 				break;
 			case 5:
@@ -186,35 +186,35 @@ public class gift_btnmanager : MonoBehaviour {
 				soundArray[0].Play();
 					gift_objArray[2].SetActive(true);
 				showtext.text = "200 COIN";
-					PlayerPrefs.SetInt("keysu", a+200);
+					PlayerPrefs.SetInt("keysu", coins+200);
 				break;
 			case 6:
 				Debug.Log("get item 6");
 				soundArray[0].Play();
 					gift_objArray[2].SetActive(true);
 				showtext.text = "700 COIN";
-					PlayerPrefs.SetInt("keysu", a+700);
+					PlayerPrefs.SetInt("keysu", coins+700);
 				break;
 			case 7:
 				Debug.Log("get item 7");
 				soundArray[0].Play();
 					gift_objArray[2].SetActive(true);
 				showtext.text = "600 COIN";
-					PlayerPrefs.SetInt("keysu", a+600);
+					PlayerPrefs.SetInt("keysu", coins+600);
 				break;
 			case 8:
 				Debug.Log("get item 8");
 				soundArray[0].Play();
 					gift_objArray[2].SetActive(true);
 				showtext.text = "300 COIN";
-					PlayerPrefs.SetInt("keysu", a+300);
+					PlayerPrefs.SetInt("keysu", coins+300);
 				break;
 			case 9:
 				Debug.Log("get item 9");
 				soundArray[0].Play();
 					gift_objArray[2].SetActive(true);
 				showtext.text = "450 COIN";
-					PlayerPrefs.SetInt("keysu", a+450);
+					PlayerPrefs.SetInt("keysu", coins+450);
 				break;
 			
 		}

@@ -9,10 +9,10 @@ public class logo : MonoBehaviour
 	{
 		guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 		// Moves on to the level after 2 seconds unless a click loads it sooner.
-		Invoke("a1", 2);
+		Invoke("loadLevel", 2);
 	}
 	
-	void a1()
+	void loadLevel()
 	{
 		Application.LoadLevel(levelId);
 	}

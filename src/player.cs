@@ -132,12 +132,12 @@ public class player : MonoBehaviour
 	public GameObject projectileSp4;
 	public GameObject projectileSp5;
 	public GameObject projectileSp6;
-	float w;
+	float spacing;
 	public static bool magnet;
 	public static Transform magnetposition;
 	int bonusCoin;
 	float neverdiecount;
-	int n;
+	int petNumber;
 	GameObject findPercentObject;
 	float lastCollidedTime;
 	public bool addfive;
@@ -475,7 +475,7 @@ public class player : MonoBehaviour
 		
 		if(!hoanthanhdatcuoc && !enableshop && health <=0)
 		{
-			int gemgems=PlayerPrefs.GetInt("keydiamond");
+			int gems=PlayerPrefs.GetInt("keydiamond");
 			if(numgemtosubdisplay.text==string.Empty)
 				numgemtosubdisplay.text=numgemneedtosub.ToString();
 			// The continue offer appears only on death with a score of at least 100, and not after
@@ -499,7 +499,7 @@ public class player : MonoBehaviour
 				if(saveme_btn.savemepressed)
 				{
 					saveme_btn.savemepressed=false;
-					if(gemgems >=numgemneedtosub)
+					if(gems >=numgemneedtosub)
 					{
 						
 						callsaveme();
@@ -1738,9 +1738,9 @@ public class player : MonoBehaviour
 	/// </summary>
 	void resetPet() {
 		if (suporter.Count <= 7) {
-			w = 3;		
+			spacing = 3;		
 		} else if (suporter.Count>7) {
-			w = 21f/suporter.Count;
+			spacing = 21f/suporter.Count;
 		}
 		int j = 0;
 		// Each pet with name 2 adds one to the coins per pickup, so two such pets give 3 coins per
@@ -1749,8 +1749,8 @@ public class player : MonoBehaviour
 		
 		foreach (Suporter su in suporter) {
 			su.index =j;
-			su.sp.transform.position = new Vector3(su.sp.transform.position.x, transform.position.y - w*(su.index+0.5f));
-			su.PC.width = w*(su.index+0.5f);
+			su.sp.transform.position = new Vector3(su.sp.transform.position.x, transform.position.y - spacing*(su.index+0.5f));
+			su.PC.width = spacing*(su.index+0.5f);
 			j++;
 			if(su.name==2)
 			{
@@ -1894,26 +1894,26 @@ public class player : MonoBehaviour
 		if (health >0) {
 			if (nameTag == "pet"){
 				if(nameEnemy.Contains("pet1")){
-					n=1;
+					petNumber=1;
 				}
 				if(nameEnemy.Contains("pet2")) {
-					n=2;
+					petNumber=2;
 				}
 				if(nameEnemy.Contains("pet3")) {
-					n=3;
+					petNumber=3;
 				}
 				if(nameEnemy.Contains("pet4")) {
 					PlayerPrefs.SetInt("pet4",1);
-					n=4;
+					petNumber=4;
 				}
 				if(nameEnemy.Contains("pet5")) {
-					n=5;
+					petNumber=5;
 				}
 				if(nameEnemy.Contains("pet6")) {
-					n=6;
+					petNumber=6;
 				}
 				
-				addSuport(n);
+				addSuport(petNumber);
 				
 				createEffectContact(12,c.transform.position);
 				
