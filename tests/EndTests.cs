@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using Ads = GoogleMobileAds.Api.InterstitialAd;
 
-// J8 death and end menu, J9 continue, J10 bet, J11 pause and resume, J12 settings, each from the
+// Death and end menu, continue, bet, pause and resume, settings, each from the
 // gameplay level as a returning player meets it.
 public class EndTests : GameTest
 {

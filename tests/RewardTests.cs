@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-// J17 daily gift, J18 earn gems, J19 achievements, J20 quit, J21 displays, J22 intro scene, J23 ads.
+// Daily gift, earn gems, achievements, quit, displays, intro scene, ads.
 public class RewardTests : GameTest
 {
 	static bool Shown(string name) { return GameObject.Find(name); }

@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// A run's content from its start: J3 tutorial, J4 enemy waves, J5 pickups, J6 power-ups, J7 pets.
+// A run's content from its start: tutorial, enemy waves, pickups, power-ups, pets.
 public class RunTests : GameTest
 {
 	player main;
@@ -73,7 +73,7 @@ public class RunTests : GameTest
 	static string Skin(GameObject skin) { return skin.GetComponent<SkeletonAnimation>().initialSkinName; }
 	static bool Invi(Component c) { return c.GetComponent<Animator>().GetBool("invi"); }
 
-	// ---- J3 tutorial ----
+	// ---- tutorial ----
 
 	[Fact]
 	public void TutorialTeachesTheJumpsAndEndsWhenItsPetIsCaught()
@@ -123,7 +123,7 @@ public class RunTests : GameTest
 		Assert.False(GameObject.Find("Knight2(Clone)"));
 	}
 
-	// ---- J4 enemy waves ----
+	// ---- enemy waves ----
 
 	[Fact]
 	public void WavesComeFromTwoSecondsOnAndSpeedUpWithTheScore()
@@ -212,7 +212,7 @@ public class RunTests : GameTest
 		Assert.True(GameObject.Find("shuriken(Clone)").transform.position.y < pirate.transform.position.y);
 	}
 
-	// ---- J5 pickups ----
+	// ---- pickups ----
 
 	[Fact]
 	public void PickupsOnTheHerosWallAreCollected()
@@ -248,7 +248,7 @@ public class RunTests : GameTest
 		Assert.Equal(2, player.suporter.Count);
 	}
 
-	// ---- J6 power-ups ----
+	// ---- power-ups ----
 
 	[Fact]
 	public void PowerLastsThirtySecondsTwiceAsFastAndKillsEnemies()
@@ -368,7 +368,7 @@ public class RunTests : GameTest
 		Assert.Equal(2, Time.timeScale);
 	}
 
-	// ---- J7 pets ----
+	// ---- pets ----
 
 	[Fact]
 	public void PetsFollowSpacedGuardTheHeroAndAttack()

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J13 shop, J14 buy a hero, J15 in-app purchase, J16 free gem: from the gameplay level's start
+// Shop, buying a hero, in-app purchase, free gem: from the gameplay level's start
 // screen or end menu, as a player reaches them.
 public class ShopTests : GameTest
 {

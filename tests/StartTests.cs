@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J1 boot and J2 start a run and jump, from level 0 as the engine starts the game.
+// Boot, and a run started with its jumps, from level 0 as the engine starts the game.
 public class StartTests : GameTest
 {
 	[Fact]
