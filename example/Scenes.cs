@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Builds in code what the game's three scenes hold, as the scene files would: plain objects with the
+/// Builds in code what the game's four scenes hold, as the scene files would: plain objects with the
 /// project's components, colliders and sounds, every field wired. No art and no game logic.
 /// Level 0 "logo", 1 "loading", 2 "gameplay", 3 "intro". Public, so the tests build the same levels.
 /// </summary>
