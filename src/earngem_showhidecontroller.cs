@@ -68,7 +68,7 @@ public class earngem_showhidecontroller : MonoBehaviour
 				
 						// Shows time left: 1 min 15 s elapsed displays 1:44, with seconds not
 						// zero-padded.
-						transform.GetChild (0).GetComponent<TextMesh> ().text = string.Concat (2 - countdowntime.Minutes, ":", 59 - countdowntime.Seconds);
+						transform.GetChild (0).GetComponent<TextMesh> ().text = (2 - countdowntime.Minutes) + ":" + (59 - countdowntime.Seconds);
 				} else
 						transform.GetChild (0).GetComponent<TextMesh> ().text = string.Empty;
 				

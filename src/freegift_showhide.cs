@@ -59,7 +59,7 @@ public class freegift_showhide : MonoBehaviour
 				
 						// Shows time left: 2 min 30 s elapsed displays 3:29, with seconds not
 						// padded.
-						transform.GetChild (0).GetComponent<TextMesh> ().text = string.Concat (5 - countdowntime.Minutes, ":", 59 - countdowntime.Seconds);
+						transform.GetChild (0).GetComponent<TextMesh> ().text = (5 - countdowntime.Minutes) + ":" + (59 - countdowntime.Seconds);
 			
 				} else
 						transform.GetChild (0).GetComponent<TextMesh> ().text = string.Empty;
