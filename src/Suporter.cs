@@ -3,7 +3,7 @@ using UnityEngine;
 /// Base for pet helpers; sp holds the spawned pet and createKey caches its components.
 /// </summary>
 public class Suporter : MonoBehaviour {
-	public int name;
+	public int petNumber;
 	public int index;
 	public float coolDown;
 	public petcontroller PC;
@@ -23,7 +23,7 @@ public class Suporter : MonoBehaviour {
 }
 public class Suporter2 : Suporter{
 	public Suporter2(GameObject sp){
-		name = 2;
+		petNumber = 2;
 		// Each helper spawns its own copy of the given prefab and keeps that copy, not the prefab.
 		this.sp = Instantiate(sp) as GameObject;
 		createKey ();
@@ -31,7 +31,7 @@ public class Suporter2 : Suporter{
 }
 public class Suporter3 : Suporter{
 	public Suporter3(GameObject sp){
-		name = 3;
+		petNumber = 3;
 		this.sp = Instantiate(sp) as GameObject;
 		createKey ();
 	}
@@ -40,7 +40,7 @@ public class Suporter4 : Suporter{
 	private Transform target;
 	private bool moveAttack;
 	public Suporter4(GameObject sp){
-		name = 4;
+		petNumber = 4;
 		this.sp = Instantiate(sp) as GameObject;
 		// Only helpers 4, 5 and 6 set a cool down; the others keep the default of zero.
 		coolDown = 2f;
@@ -52,7 +52,7 @@ public class Suporter4 : Suporter{
 public class Suporter5 : Suporter{
 	private Transform target;
 	public Suporter5(GameObject sp){
-		name = 5;
+		petNumber = 5;
 		this.sp = Instantiate(sp) as GameObject;
 		coolDown = 2f;
 		createKey ();
@@ -61,7 +61,7 @@ public class Suporter5 : Suporter{
 public class Suporter6 : Suporter{
 	private Transform target;
 	public Suporter6(GameObject sp){
-		name = 6;
+		petNumber = 6;
 		this.sp = Instantiate(sp) as GameObject;
 		coolDown = 4f;
 		createKey ();
@@ -69,7 +69,7 @@ public class Suporter6 : Suporter{
 }
 public class Suporter7 : Suporter{
 	public Suporter7(GameObject sp){
-		name = 7;
+		petNumber = 7;
 		this.sp = Instantiate(sp) as GameObject;
 		createKey ();
 	}

@@ -80,11 +80,11 @@ public class petcontroller : MonoBehaviour {
 		}
 
 	/// <summary>
-	/// Tints the power effect by power id; ids other than 2 to 6 show it with its previous colour.
+	/// Tints the power effect by pet number; numbers other than 2 to 6 show it with its previous colour.
 	/// </summary>
-	public void effPowerEnable(int name){
+	public void effPowerEnable(int petNumber){
 		effPower.SetActive(true);
-		switch(name){
+		switch(petNumber){
 			case 6:
 				effPower.GetComponent<SpriteRenderer>().color = new Color32(10,145,186,255);
 				break;

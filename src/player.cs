@@ -958,7 +958,7 @@ public class player : MonoBehaviour
 		
 		foreach(Suporter su in suporter){
 			
-			su.PC.effPowerEnable(su.name);
+			su.PC.effPowerEnable(su.petNumber);
 			
 		}
 	}
@@ -1185,7 +1185,7 @@ public class player : MonoBehaviour
 		hero.refresh();
 		foreach(Suporter su in suporter)
 		{
-			su.CSP.ChangeSkinName(su.name);
+			su.CSP.ChangeSkinName(su.petNumber);
 		}
 	}
 	
@@ -1583,7 +1583,7 @@ public class player : MonoBehaviour
 		
 		foreach(Suporter su in suporter)
 		{
-			if(su.name>=4)
+			if(su.petNumber>=4)
 			{
 				su.coolDown -= Time.deltaTime;
 				// Fires once, on the frame the cooldown crosses zero, to clear the cooldown skin.
@@ -1617,8 +1617,8 @@ public class player : MonoBehaviour
 			// Pets restored after a continue are spaced 0.05 s apart in following delay, while
 			// addSuport uses 0.075 s.
 			su.PC.timeskip =  (su.index+1)*0.05f;
-			su.CSP.ChangeSkinName(su.name);
-			if(su.name == 4)
+			su.CSP.ChangeSkinName(su.petNumber);
+			if(su.petNumber == 4)
 			{
 				su.sp.AddComponent("Suport4");
 			}
@@ -1662,8 +1662,8 @@ public class player : MonoBehaviour
 		su.index = suporter.Count;
 		su.PC.timeskip=(su.index+1)*0.075f;
 		suporter.Add (su);
-		su.CSP.ChangeSkinName(su.name);
-		if(su.name == 4)
+		su.CSP.ChangeSkinName(su.petNumber);
+		if(su.petNumber == 4)
 		{
 			su.sp.AddComponent("Suport4");
 		}
@@ -1707,7 +1707,7 @@ public class player : MonoBehaviour
 	
 	void removeHealthPet() {
 		foreach (Suporter su in suporter) {
-			if(su.name==3)
+			if(su.petNumber==3)
 			{
 				Debug.Log ("INDEXXX"+su.index);
 				createEffectPlayerDie(su.sp.transform.position);
@@ -1719,7 +1719,7 @@ public class player : MonoBehaviour
 				// the pet's list position. The return right after keeps the foreach from seeing
 				// the changed list.
 				suporter.RemoveAt(su.index);
-				// A pet with name 3 acts as one extra life: losing it restores health to 1 instead
+				// Pet number 3 acts as one extra life: losing it restores health to 1 instead
 				// of ending the run.
 				health =1;
 				resetPet ();
@@ -1743,7 +1743,7 @@ public class player : MonoBehaviour
 			spacing = 21f/suporter.Count;
 		}
 		int j = 0;
-		// Each pet with name 2 adds one to the coins per pickup, so two such pets give 3 coins per
+		// Each pet number 2 adds one to the coins per pickup, so two such pets give 3 coins per
 		// coin.
 		multiCoin = 1;
 		
@@ -1752,7 +1752,7 @@ public class player : MonoBehaviour
 			su.sp.transform.position = new Vector3(su.sp.transform.position.x, transform.position.y - spacing*(su.index+0.5f));
 			su.PC.width = spacing*(su.index+0.5f);
 			j++;
-			if(su.name==2)
+			if(su.petNumber==2)
 			{
 				multiCoin++;
 			}
@@ -1775,7 +1775,7 @@ public class player : MonoBehaviour
 	public void CheckAttackEnemy1(GameObject enemy) {
 		if(stateHero == StateHero.goldMonster) return;
 		foreach(Suporter su in suporter){
-			if(su.name==4 && su.coolDown < 0){
+			if(su.petNumber==4 && su.coolDown < 0){
 				su.sp.GetComponent<Suport4>().Attack(enemy,gameObject.GetComponent<player>());
 				su.coolDown = 2;
 				return;
@@ -1787,7 +1787,7 @@ public class player : MonoBehaviour
 	public void CheckAttackEnemy2(GameObject enemy) {
 		if(stateHero == StateHero.goldMonster) return;
 		foreach(Suporter su in suporter){
-			if(su.name==5 && su.coolDown < 0){
+			if(su.petNumber==5 && su.coolDown < 0){
 				StartCoroutine(AttackEnemy(su.sp , enemy.transform, projectileSp5));
 				su.coolDown = 2;
 				return;
@@ -1799,7 +1799,7 @@ public class player : MonoBehaviour
 	public void CheckAttackEnemy3(GameObject enemy) {
 		if(stateHero == StateHero.goldMonster) return;
 		foreach(Suporter su in suporter){
-			if(su.name==6 && su.coolDown < 0){
+			if(su.petNumber==6 && su.coolDown < 0){
 				StartCoroutine(AttackEnemy(su.sp , enemy.transform, projectileSp6));
 				su.coolDown = 5;
 				return;
@@ -1811,7 +1811,7 @@ public class player : MonoBehaviour
 
 	public void CheckCollectCoin() {
 		foreach (Suporter su in suporter) {
-			if(su.name==2)
+			if(su.petNumber==2)
 			{
 				magnetposition=su.sp.transform;
 				magnet=true;
@@ -1823,13 +1823,13 @@ public class player : MonoBehaviour
 		
 	public void CheckDoubleCoin() {
 		if(stateHero == StateHero.goldMonster) return;
-		// The first name-2 pet only counts and shows no effect. Later ones call DoubleCoin with 0,
+		// The first number-2 pet only counts and shows no effect. Later ones call DoubleCoin with 0,
 		// 1 and so on, which index effDoubleCoin, so that array needs one entry fewer than the
 		// largest number of such pets.
 		int j=1;
 		foreach (Suporter su in suporter) {
 			
-			if(su.name==2)
+			if(su.petNumber==2)
 			{
 				if(j>1)
 				{
@@ -1850,7 +1850,7 @@ public class player : MonoBehaviour
 	
 	public void CollectCoin() {
 		if(stateHero == StateHero.goldMonster) return;
-		// magnetposition is set only when CheckCollectCoin found a name-2 pet, so this expects at
+		// magnetposition is set only when CheckCollectCoin found a number-2 pet, so this expects at
 		// least one to exist.
 		magnetposition.GetComponent<PetAttack>().enabled = true; 
 	}
@@ -2022,7 +2022,7 @@ public class player : MonoBehaviour
 			Destroy(c.gameObject);
 			health =0;
 		}
-		// health reaches 0 only from an enemy hit in the normal state. The name-3 pet absorbs the
+		// health reaches 0 only from an enemy hit in the normal state. The number-3 pet absorbs the
 		// hit if there is one; otherwise Endgame runs.
 		if(health==0)
 			removeHealthPet();

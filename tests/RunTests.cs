@@ -93,7 +93,7 @@ public class RunTests : GameTest
 		Tap();   // back to the right wall, where the ninja follows and passes by
 		// Then the tutorial pet, every 4 s: a tap timed to cross its path catches it.
 		Assert.True(Until(() => Catch(GameObject.Find("pet4(Clone)"), () => PlayerPrefs.HasKey("pet4"), 0), 20));
-		Assert.Equal(4, player.suporter[0].name);
+		Assert.Equal(4, player.suporter[0].petNumber);
 		Host.Frames(2);
 		Assert.Equal(new[] { "TAP TO JUMP UP", "GREAT!", "TAP TO JUMP DOWN", "WELL DONE!", "TAP TO ATTACK!", "PERFECT!" }, tips);
 		Assert.True(PlayerPrefs.HasKey("tutorial"));
@@ -223,7 +223,7 @@ public class RunTests : GameTest
 		Put(game.diamonds);
 		Assert.Equal(11, PlayerPrefs.GetInt("keydiamond"));
 		Put(game.pet[0]);
-		Assert.Equal(2, player.suporter[0].name);
+		Assert.Equal(2, player.suporter[0].petNumber);
 		Assert.Equal("Spartan", Skin(player.suporter[0].CSP.petSkin));
 		Assert.Equal(main.SuportParent.transform, player.suporter[0].sp.transform.parent);
 		Put(game.power[1]);
@@ -395,7 +395,7 @@ public class RunTests : GameTest
 		Host.Frame();
 		Assert.False(pet4);
 		Assert.True(spartan.sp.GetComponent<treeTranslate>().enabled);   // left behind
-		Assert.Equal(3, player.suporter[0].name);
+		Assert.Equal(3, player.suporter[0].petNumber);
 		// A hit costs the Healer, not the run.
 		Put(game.objects[5], 1);
 		Assert.Equal(1, player.health);
