@@ -1440,7 +1440,7 @@ public class player : MonoBehaviour
 			isAdsReady=true;
 			
 		}else 
-			if(!isAdsReady && Application.platform == RuntimePlatform.Android && VunglePlugin.isAdAvailable())
+			if(Application.platform == RuntimePlatform.Android && VunglePlugin.isAdAvailable())
 		{
 			isAdsReady=true;
 			
